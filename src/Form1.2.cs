@@ -1,0 +1,5 @@
+using System.Windows.Forms;
+
+namespace Image___SNES_converter
+{
+}
