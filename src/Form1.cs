@@ -191,10 +191,10 @@ namespace Image___SNES_converter
         private void button_transfer_Click(object sender, EventArgs e)
         {
 
-            // Both regions must be all zero bytes before writing; the tile check counts bitplane
-            // bytes divided by 32 and compares only that many bytes, while the tilemap check
-            // counts entries, not bytes.
-            if (!AreNextXClear((int)numericUpDown_offsetTilemap.Value, ROM.tilemap.Count) || !AreNextXClear((int)numericUpDown_offsetTile.Value, img.bitplane.Count / 32))
+            // Both regions, masked as the writes below are, must be all zero bytes before writing;
+            // the tile check counts bitplane bytes divided by 32 and compares only that many
+            // bytes, while the tilemap check counts entries, not bytes.
+            if (!AreNextXClear((int)numericUpDown_offsetTilemap.Value & 0x3FFFFF, ROM.tilemap.Count) || !AreNextXClear((int)numericUpDown_offsetTile.Value & 0x3FFFFF, img.bitplane.Count / 32))
             {
                 MessageBox.Show("Conflicting data detected");
                 if (MessageBox.Show("Continue?", "WARNING!", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
