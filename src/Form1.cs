@@ -126,6 +126,7 @@ namespace Image___SNES_converter
                 button_transfer.Enabled = false;
                 button_convert.Enabled = true;
                 pictureBox_original.Image = img.img;
+                pictureBox_preview.Image = null; //else the timer turns export back on for the old results
             }
 
         }
@@ -191,10 +192,9 @@ namespace Image___SNES_converter
         private void button_transfer_Click(object sender, EventArgs e)
         {
 
-            // Both regions, masked as the writes below are, must be all zero bytes before writing;
-            // the tile check counts bitplane bytes divided by 32 and compares only that many
-            // bytes, while the tilemap check counts entries, not bytes.
-            if (!AreNextXClear((int)numericUpDown_offsetTilemap.Value & 0x3FFFFF, ROM.tilemap.Count) || !AreNextXClear((int)numericUpDown_offsetTile.Value & 0x3FFFFF, img.bitplane.Count / 32))
+            // Both regions, masked as the writes below are, must be all zero bytes before writing:
+            // every bitplane byte, and two bytes for each tilemap entry.
+            if (!AreNextXClear((int)numericUpDown_offsetTilemap.Value & 0x3FFFFF, ROM.tilemap.Count * 2) || !AreNextXClear((int)numericUpDown_offsetTile.Value & 0x3FFFFF, img.bitplane.Count))
             {
                 MessageBox.Show("Conflicting data detected");
                 if (MessageBox.Show("Continue?", "WARNING!", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
@@ -352,12 +352,19 @@ namespace Image___SNES_converter
         {
             string str = textBox_custom.Text;
             // Input is expected to be tab separated, with the tile, tilemap and palette offsets as
-            // hex in fields 1, 3 and 5; fewer fields throw IndexOutOfRangeException and non-hex
-            // text throws FormatException.
+            // hex in fields 1, 3 and 5; fewer fields, non-hex text or a value over FFFFFF stop at
+            // that field with a message.
             string[] strOffsets = str.Split('\t');
-            numericUpDown_offsetTile.Value = Convert.ToInt32(strOffsets[1], 16);
-            numericUpDown_offsetTilemap.Value = Convert.ToInt32(strOffsets[3], 16);
-            numericUpDown_offsetPalette.Value = Convert.ToInt32(strOffsets[5], 16);
+            try
+            {
+                numericUpDown_offsetTile.Value = Convert.ToInt32(strOffsets[1], 16);
+                numericUpDown_offsetTilemap.Value = Convert.ToInt32(strOffsets[3], 16);
+                numericUpDown_offsetPalette.Value = Convert.ToInt32(strOffsets[5], 16);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Invalid custom format");
+            }
         }
 
         private void reloadROMToolStripMenuItem_Click(object sender, EventArgs e)

@@ -44,7 +44,9 @@ namespace Image___SNES_converter
         public void OpenFile(string path)
         {
             this.imgLoaded = true;         
+            Bitmap old = this.img;
             this.img = new Bitmap(path);
+            old?.Dispose(); //only once the new one has loaded, as the form still shows the old one
         }
 
         public Bitmap Reconstruct()
@@ -69,10 +71,12 @@ namespace Image___SNES_converter
                         bitplane.AddRange(chars[col][row].bitplane);
 
                         // Only in 8 bpp mode does an all-zero tile get tilemap entry 0 instead of
-                        // a palette-based entry.
+                        // a palette-based entry. Its bytes are still in bitplane, so the index
+                        // moves on for the tiles after it.
                         if(chars[col][row].bitplane.All(e => e == 0) && bpp == 8)
                         {
                             ROM.tilemap.Add(0);
+                            ROM.tmIndex++;
                         }
                         else
                         {
@@ -209,7 +213,7 @@ namespace Image___SNES_converter
         }
 
         /// <summary>
-        /// Tiles are 32 bytes each. Keeps one copy of each distinct tile, mirrored ones included,
+        /// Tiles are bpp * 8 bytes each, 32 at 4bpp. Keeps one copy of each distinct tile, mirrored ones included,
         /// and points the tilemap at the kept copies. A blank tile, if any, is kept first at index
         /// 0.
         /// </summary>
@@ -217,11 +221,12 @@ namespace Image___SNES_converter
         {
             List<int> modifiedTilemap = new List<int>();
             List<byte[]> newBitplanes = new List<byte[]>();
-            byte[] empty = Enumerable.Repeat((byte)0, 32).ToArray();
+            int tileSize = bpp * 8;
+            byte[] empty = Enumerable.Repeat((byte)0, tileSize).ToArray();
             bool hasBlank = false;
-            for (int j = 0; j < bitplane.Count; j+= 32)
+            for (int j = 0; j < bitplane.Count; j+= tileSize)
             {
-                byte[] toCheck = bitplane.Skip(j).Take(32).ToArray();
+                byte[] toCheck = bitplane.Skip(j).Take(tileSize).ToArray();
                 if (Enumerable.SequenceEqual(empty, toCheck))
                 {
                     hasBlank = true;
@@ -233,15 +238,15 @@ namespace Image___SNES_converter
             for (int i = 0; i < ROM.tilemap.Count; i++)
             {
                 int currentAttr = ROM.tilemap[i];
-                // 0x0405 gives pattern 5 and byte offset 160.
+                // At 4bpp, 0x0405 gives pattern 5 and byte offset 160.
                 int pattern = currentAttr & 0x3FF; //clamp to 10 bits
-                int offset = pattern * 32;
+                int offset = pattern * tileSize;
                 // Keeps bits 10-13. Bits 14 and 15 are replaced by the flip bits from
                 // GetAttrOfEqual.
                 int attrFlags = currentAttr & 0x3C00;
 
-                //Take 32
-                List<byte> currentToCheck = new List<byte>(bitplane.Skip(offset).Take(32).ToArray());
+                //Take one tile
+                List<byte> currentToCheck = new List<byte>(bitplane.Skip(offset).Take(tileSize).ToArray());
                 int newPattern = GetAttrOfEqual(currentToCheck, newBitplanes); //well this is cool
 
                 if (newPattern != -1)

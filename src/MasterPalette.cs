@@ -39,9 +39,10 @@ namespace Image___SNES_converter
                     {
                         Rectangle rect = new Rectangle(j * 20, i * 20, 20, 20);
                         if(j < masterPal[i].Count)
-                            graph.FillRectangle(new SolidBrush(masterPal[i][j]), rect);
+                            using(SolidBrush brush = new SolidBrush(masterPal[i][j]))
+                                graph.FillRectangle(brush, rect);
                         else
-                            graph.FillRectangle(new SolidBrush(Color.Black), rect);
+                            graph.FillRectangle(Brushes.Black, rect);
                     }
                 }
             }

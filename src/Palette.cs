@@ -182,8 +182,8 @@ namespace Image___SNES_converter
         }
 
         /// <summary>
-        /// Needs toAdd.frequency to hold every colour of toAdd. Colours go into this palette, but
-        /// colors go the other way, onto toAdd.
+        /// Needs toAdd.frequency to hold every colour of toAdd. Its colours and colors go into this
+        /// palette.
         /// </summary>
         public void AddPalette(Palette toAdd) //two palettes with same colors go to master with least distance
         {
@@ -192,7 +192,7 @@ namespace Image___SNES_converter
                 this.palette.Add(c);
                 this.frequency[c] = toAdd.frequency[c];
             }
-            toAdd.colors.AddRange(this.colors);
+            this.colors.AddRange(toAdd.colors);
         }
 
         //needed for finding similar colors without losing entries in the array

@@ -128,8 +128,8 @@ namespace Image___SNES_converter
         }
 
         /// <summary>
-        /// Mirrors a 4bpp tile top to bottom: rows 0-7 of two bytes each are reversed within each
-        /// 16-byte half. Returns a new array.
+        /// Mirrors a tile top to bottom: rows 0-7 of two bytes each are reversed within each
+        /// 16-byte plane pair, so 2bpp and 8bpp tiles flip too. Returns a new array.
         /// </summary>
         public static byte[] Flip8000_4bpp(byte[] tile)
         {

@@ -6,10 +6,10 @@ namespace SNESConverter.Tests
 {
     public class ConvertTests
     {
-        // Runs the conversion as Form1's Convert button does, with the 4bpp its timer sets.
-        static Image___SNES_converter.Image Convert(Bitmap bmp, bool condense, out Bitmap preview)
+        // Runs the conversion as Form1's Convert button does, with the bpp its timer sets.
+        static Image___SNES_converter.Image Convert(Bitmap bmp, bool condense, out Bitmap preview, int bpp = 4)
         {
-            Image___SNES_converter.Image.bpp = 4;
+            Image___SNES_converter.Image.bpp = bpp;
             var img = new Image___SNES_converter.Image { img = bmp, imgLoaded = true, condense = condense };
             img.BreakdownImageIntoChars();
             preview = img.Reconstruct();
@@ -68,6 +68,26 @@ namespace SNESConverter.Tests
 
             Assert.Equal(32, img.bitplane.Count);
             Assert.Equal(new[] { 0x0000, 0x4000, 0x8000, 0xC000 }, ROM.tilemap.GetRange(0, 4));
+
+            // A 2bpp tile is 16 bytes.
+            img = Convert(bmp, true, out _, 2);
+            Assert.Equal(16, img.bitplane.Count);
+            Assert.Equal(new[] { 0x0000, 0x4000, 0x8000, 0xC000 }, ROM.tilemap.GetRange(0, 4));
+        }
+
+        [Fact]
+        public void EightBppBlankTileLeavesLaterTilesPointingAtTheirOwnBytes()
+        {
+            // A patterned tile, a one-colour tile (all zero bytes), then another patterned tile.
+            Bitmap bmp = new Bitmap(24, 8);
+            for (int y = 0; y < 8; y++)
+                for (int x = 0; x < 24; x++)
+                    bmp.SetPixel(x, y, x / 8 == 1 ? Color.Blue : Color.FromArgb((x + y) % 2 * 200, x / 8 * 100, y * 30));
+            var img = Convert(bmp, false, out _, 8);
+
+            Assert.Equal(0, ROM.tilemap[1]);
+            Assert.Equal(2, ROM.tilemap[2] & 0x3FF);
+            Assert.Equal(64 * 3, img.bitplane.Count);
         }
     }
 }
