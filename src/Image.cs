@@ -213,9 +213,9 @@ namespace Image___SNES_converter
         }
 
         /// <summary>
-        /// Tiles are bpp * 8 bytes each, 32 at 4bpp. Keeps one copy of each distinct tile, mirrored ones included,
-        /// and points the tilemap at the kept copies. A blank tile, if any, is kept first at index
-        /// 0.
+        /// Tiles are bpp * 8 bytes each, 32 at 4bpp. Keeps one copy of each distinct tile, mirrored
+        /// ones included, and points the tilemap at the kept copies. A blank tile, if any, is kept
+        /// first at index 0.
         /// </summary>
         public void CondenseTiles()
         {
