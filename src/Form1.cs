@@ -206,9 +206,9 @@ namespace Image___SNES_converter
             clickedTimer = 200;
             // Masking to 0x3FFFFF keeps only the low 22 bits, so an offset such as 0xC12345
             // becomes 0x012345 before writing.
-            int tileOffset = (int)numericUpDown_offsetTile.Value & (int)0x3FFFFF;
-            int tilemapOffset = (int)numericUpDown_offsetTilemap.Value & (int)0x3FFFFF;
-            int paletteOffset = (int)numericUpDown_offsetPalette.Value & (int)0x3FFFFF;
+            int tileOffset = (int)numericUpDown_offsetTile.Value & 0x3FFFFF;
+            int tilemapOffset = (int)numericUpDown_offsetTilemap.Value & 0x3FFFFF;
+            int paletteOffset = (int)numericUpDown_offsetPalette.Value & 0x3FFFFF;
             foreach (byte b in img.bitplane)
             {
                 // Write8 and Write16 take the offset by ref and move it forward, so consecutive
