@@ -60,30 +60,28 @@ namespace Image___SNES_converter
                 // all. An image under 8 px tall leaves chars empty and this throws.
                 int width = chars[0].Count; //16 -> 255/8(char width))
                 int height = chars.Count; //15; -> 223/8 (char height)
-                // col walks tile rows (y) and row walks tiles within a row (x), matching
-                // chars[y][x].
-                for (int col = 0; col < height; col++)
+                for (int row = 0; row < height; row++)
                 {
-                    for (int row = 0; row < width; row++)
+                    for (int col = 0; col < width; col++)
                     {
-                        graph.DrawImage(chars[col][row].ReconstructChar(), new Point(row * 8, col * 8));
-                        chars[col][row].AddBitplanes((byte)bpp);
-                        bitplane.AddRange(chars[col][row].bitplane);
+                        graph.DrawImage(chars[row][col].ReconstructChar(), new Point(col * 8, row * 8));
+                        chars[row][col].AddBitplanes((byte)bpp);
+                        bitplane.AddRange(chars[row][col].bitplane);
 
                         // Only in 8 bpp mode does an all-zero tile get tilemap entry 0 instead of
                         // a palette-based entry. Its bytes are still in bitplane, so the index
                         // moves on for the tiles after it.
-                        if(chars[col][row].bitplane.All(e => e == 0) && bpp == 8)
+                        if(chars[row][col].bitplane.All(e => e == 0) && bpp == 8)
                         {
                             ROM.tilemap.Add(0);
                             ROM.tmIndex++;
                         }
                         else
                         {
-                            ROM.SetUpTilemap(chars[col][row].palette);
+                            ROM.SetUpTilemap(chars[row][col].palette);
                         }
                         
-                        masterChars.Add(chars[col][row]);
+                        masterChars.Add(chars[row][col]);
                     }
                 }
             }
