@@ -158,7 +158,7 @@ namespace Image___SNES_converter
             button_convert.TabStop = false;
             button_convert.Text = "Convert";
             button_convert.UseVisualStyleBackColor = true;
-            button_convert.Click += button1_Click;
+            button_convert.Click += button_convert_Click;
             // 
             // pictureBox_original
             // 

@@ -131,7 +131,7 @@ namespace Image___SNES_converter
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void button_convert_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
             // The maximum is set before the value is read, so the value passed on is clamped to 8
