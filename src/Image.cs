@@ -270,7 +270,7 @@ namespace Image___SNES_converter
 
         /// <summary>
         /// Returns the index of the first stored tile matching as is, or via ROM.Flip4000,
-        /// ROM.Flip8000_4bpp or both, with 0x4000, 0x8000 or 0xC000 set for those. It returns -1 if
+        /// ROM.Flip8000 or both, with 0x4000, 0x8000 or 0xC000 set for those. It returns -1 if
         /// none match. Earlier entries win.
         /// </summary>
         private int GetAttrOfEqual(List<byte> toCompare, List<byte[]> list)
@@ -281,7 +281,7 @@ namespace Image___SNES_converter
                 // ToArray hands over copies, so list entries stay as stored whatever the flip
                 // calls do to their input.
                 byte[] currentH = ROM.Flip4000(current.ToArray());
-                byte[] currentV = ROM.Flip8000_4bpp(current.ToArray());
+                byte[] currentV = ROM.Flip8000(current.ToArray());
                 byte[] currentBoth = ROM.Flip4000(currentV);
 
                 //Sequence equal needs byte arrays to compare >:d				

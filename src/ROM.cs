@@ -131,7 +131,7 @@ namespace Image___SNES_converter
         /// Mirrors a tile top to bottom: rows 0-7 of two bytes each are reversed within each
         /// 16-byte plane pair, so 2bpp and 8bpp tiles flip too. Returns a new array.
         /// </summary>
-        public static byte[] Flip8000_4bpp(byte[] tile)
+        public static byte[] Flip8000(byte[] tile)
         {
             byte[] result = new byte[tile.Length];
             for(int i = 0; i < tile.Length; i++)
